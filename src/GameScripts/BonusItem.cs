@@ -1,0 +1,7 @@
+namespace GameScripts
+{
+    public class BonusItem
+    {
+        public bool isSkipZone1;
+    }
+}

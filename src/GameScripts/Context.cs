@@ -1,0 +1,7 @@
+namespace GameScripts
+{
+    public static class Context
+    {
+        public static void Init() => GGManager.getwudian();
+    }
+}
