@@ -1,11 +1,10 @@
 // Stand-ins for Unity's scene, UI, purchasing and game-center modules, and for the AdMob ad service.
-using UnityEngine;
 
 public class AdmobAds
 {
     public int interstitialRequests;
 
-    public void RequestInterstitial() => Debug.Log("AdmobAds.RequestInterstitial " + ++interstitialRequests);
+    public void RequestInterstitial() => UnityEngine.Debug.Log("AdmobAds.RequestInterstitial " + ++interstitialRequests);
 }
 
 namespace UnityEngine.SceneManagement

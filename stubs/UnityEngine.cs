@@ -183,6 +183,7 @@ public static class Social
 {
     public static LocalUser localUser = new();
     public static Dictionary<string, double> progress = [];
+    public static string shown;
 
     public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
     {
@@ -190,7 +191,7 @@ public static class Social
         callback?.Invoke(true);
     }
 
-    public static void ShowAchievementsUI() => Debug.Log("Achievements: " + string.Join(", ", progress));
+    public static void ShowAchievementsUI() => Debug.Log(shown = "Achievements: " + string.Join(", ", progress));
 }
 
 public class LocalUser

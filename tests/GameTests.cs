@@ -1,4 +1,3 @@
-using System;
 using GameScripts;
 using UnityEngine;
 using Xunit;
@@ -21,9 +20,13 @@ public class GameTests
     [Fact]
     public void TheStoryPlaysItself()
     {
-        Play(3.3f);
+        Play(3.2f);
+        True(story.story1.activeSelf);
+        Play(.1f);
         True(story.story2.activeSelf);
-        Play(2.5f);
+        Play(2.4f);
+        True(story.story2.activeSelf);
+        Play(.1f);
         True(story.story3.activeSelf);
         Equal(-1, Play(2.4f));
         NotEqual(-1, Play(.1f));
@@ -40,7 +43,7 @@ public class GameTests
         Equal(-1, Play(.1f));
         story.btNext.Tap();
         story.btNext.Tap();
-        NotEqual(-1, Play(.02f));
+        NotEqual(-1, Play(1f / 60));
     }
 
     [Fact]
@@ -51,17 +54,14 @@ public class GameTests
             screen.btSkip.Tap();
             Play(.55f);
             screen.btSkip.Tap();
-            return Play(.02f);
+            return Play(1f / 60);
         }
         game.tutorialStep = TutorialStep.GamePlay;
         Equal(8, Skip(story));
         game.tutorialStep = TutorialStep.Done;
         game.bonusItem.isSkipZone1 = true;
-        Equal(4, Skip(Load()));
-        False(game.bonusItem.isSkipZone1);
-        Equal(1, GameController.instance.level);
-        Equal(3, Skip(Load()));
-        Equal(0, GameController.instance.level);
+        Equal((4, false, 1), (Skip(Load()), game.bonusItem.isSkipZone1, GameController.instance.level));
+        Equal((3, 0), (Skip(Load()), GameController.instance.level));
         Equal(3, AudioController.instance.audioSource.played);
     }
 
@@ -70,23 +70,15 @@ public class GameTests
     {
         PlayerPrefs.SetInt("LastUnlockedChoosedPlayer", 1);
         PlayerPrefs.SetInt("CurrentHealth1", 5);
+        PlayerPrefs.SetInt("CurrentHealth2", 4);
         Equal(5, game.playerStartHealth);
         game.tryCharacter = (PlayerName)2;
-        Equal(3, game.playerStartHealth);
+        Equal(4, game.playerStartHealth);
         Play(1);
         game.playGameCount = 1;
         Play(1);
         Equal(5399, game.countDowBuyDoubleReward, .01);
         Equal(2, MoreGameContext.games.Length);
-        game.tutorialStep = TutorialStep.Done;
-        UnityEngine.Object.DestroyImmediate(game.gameObject);
-        Load();
-        False(new GameObject().AddComponent<GameManager>());
-        Equal(TutorialStep.Done, GameManager.instance.tutorialStep);
-        Equal(60, Application.targetFrameRate);
-        Equal(2, Singleton<AdmobAds>.Instance.interstitialRequests);
-        var console = new System.IO.StringWriter();
-        Console.SetOut(console);
         game.UpdateAchievement("failed");
         game.ShowAchievement();
         Empty(Social.progress);
@@ -97,16 +89,21 @@ public class GameTests
         game.UpdateAchievement("under", -5);
         Social.localUser.authenticated = false;
         game.ShowAchievement();
-        Contains("Achievements: [over, 100], [under, 0]", console.ToString());
+        Equal("Achievements: [over, 100], [under, 0]", Social.shown);
+        Equal(1, GGManager.wudian);
         GGManager.getwudian();
         GGManager.showAD(9);
-        GGManager.showAD(1);
+        GGManager.showAD(3);
         GGManager.hideBanner();
         GGManager.Quit();
         var (bridge, activity) = ("org.roid.sharp.ILBridge.", "com.unity3d.player.UnityPlayer.currentActivity");
-        Equal(1, GGManager.wudian);
         Single(AndroidJavaObject.calls, bridge + "getMediaFlag()");
         Equal([bridge + "mediaLoadBanner(False)", bridge + "mediaLoadInter()", bridge + "mediaHideBanner()", activity + "()", bridge + $"exit({activity})"],
             AndroidJavaObject.calls[^5..]);
+        game.tutorialStep = TutorialStep.Done;
+        UnityEngine.Object.DestroyImmediate(game.gameObject);
+        Load();
+        False(new GameObject().AddComponent<GameManager>());
+        Equal((TutorialStep.Done, 60, 2), (GameManager.instance.tutorialStep, Application.targetFrameRate, Singleton<AdmobAds>.Instance.interstitialRequests));
     }
 }
