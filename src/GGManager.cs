@@ -22,8 +22,8 @@ public class GGManager
         }
         else if (num == 9)
         {
-            AndroidJavaClass class2= new AndroidJavaClass("org.roid.sharp.ILBridge");
-            class2.CallStatic("mediaLoadBanner",false);
+            AndroidJavaClass bridge= new AndroidJavaClass("org.roid.sharp.ILBridge");
+            bridge.CallStatic("mediaLoadBanner",false);
             return;
         }
 
@@ -33,8 +33,8 @@ public class GGManager
         
         if(c < n)
         {
-            AndroidJavaClass class1 = new AndroidJavaClass("org.roid.sharp.ILBridge");
-            class1.CallStatic("mediaLoadInter");
+            AndroidJavaClass bridge = new AndroidJavaClass("org.roid.sharp.ILBridge");
+            bridge.CallStatic("mediaLoadInter");
         }
     }
     
@@ -46,9 +46,9 @@ public class GGManager
         // Cleared before the bridge call, so only the first call per process reads the flag;
         // wudian becomes 1 whatever it returns.
         isFirst = false;
-        AndroidJavaClass clz = new AndroidJavaClass("org.roid.sharp.ILBridge");
-        int wudian_num = clz.CallStatic<int>("getMediaFlag");
-        Debug.Log("getFlag."+ wudian_num);
+        AndroidJavaClass bridge = new AndroidJavaClass("org.roid.sharp.ILBridge");
+        int mediaFlag = bridge.CallStatic<int>("getMediaFlag");
+        Debug.Log("getFlag."+ mediaFlag);
         wudian= 1;
     }
 
@@ -56,13 +56,13 @@ public class GGManager
     
     public static void Quit()
     {
-        AndroidJavaClass class1 = new AndroidJavaClass("org.roid.sharp.ILBridge");
-      class1.CallStatic("exit", new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity"));
+        AndroidJavaClass bridge = new AndroidJavaClass("org.roid.sharp.ILBridge");
+      bridge.CallStatic("exit", new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity"));
     }
 
     public static void hideBanner()
     {
-      AndroidJavaClass class1 = new AndroidJavaClass("org.roid.sharp.ILBridge");
-      class1.CallStatic("mediaHideBanner");
+      AndroidJavaClass bridge = new AndroidJavaClass("org.roid.sharp.ILBridge");
+      bridge.CallStatic("mediaHideBanner");
     }
 }
