@@ -43,7 +43,7 @@ namespace GameScripts
                     return instance.tryCharacter;
                 }
 
-                else return (PlayerName)(PlayerPrefManager.GetLastUnlockedChoosedPlayer());
+                else return (PlayerName)PlayerPrefManager.GetLastUnlockedChoosedPlayer();
             }
         }
 
@@ -92,7 +92,7 @@ namespace GameScripts
         {
             if (playGameCount > 0)
             {
-                if (countDowBuyDoubleReward >= (0))
+                if (countDowBuyDoubleReward >= 0)
                 {
                     countDowBuyDoubleReward -= Time.unscaledDeltaTime; //SEC
                 }
