@@ -170,11 +170,7 @@ public class AndroidJavaObject(string className)
         return default;
     }
 
-    public T GetStatic<T>(string fieldName)
-    {
-        CallStatic(fieldName);
-        return (T)(object)new AndroidJavaObject($"{className}.{fieldName}");
-    }
+    public T GetStatic<T>(string fieldName) => (T)(object)new AndroidJavaObject($"{className}.{fieldName}");
 }
 
 public class AndroidJavaClass(string className) : AndroidJavaObject(className);

@@ -98,8 +98,8 @@ public class GameTests
         GGManager.Quit();
         var (bridge, activity) = ("org.roid.sharp.ILBridge.", "com.unity3d.player.UnityPlayer.currentActivity");
         Single(AndroidJavaObject.calls, bridge + "getMediaFlag()");
-        Equal([bridge + "mediaLoadBanner(False)", bridge + "mediaLoadInter()", bridge + "mediaHideBanner()", activity + "()", bridge + $"exit({activity})"],
-            AndroidJavaObject.calls[^5..]);
+        Equal([bridge + "mediaLoadBanner(False)", bridge + "mediaLoadInter()", bridge + "mediaHideBanner()", bridge + $"exit({activity})"],
+            AndroidJavaObject.calls[^4..]);
         game.tutorialStep = TutorialStep.Done;
         UnityEngine.Object.DestroyImmediate(game.gameObject);
         Load();
