@@ -18,28 +18,35 @@ public class Tweener(Image target, float to, float duration)
     Action complete;
     bool done;
 
-    public Tweener SetDelay(float delay) => With(() => this.delay = delay);
-    public Tweener SetEase(Ease ease) => With(() => this.ease = ease);
-    public Tweener OnComplete(Action action) => With(() => complete = action);
-
-    Tweener With(Action set)
+    public Tweener SetDelay(float delay)
     {
-        set();
+        this.delay = delay;
         return this;
     }
 
-    internal Tweener Start() => With(() => MonoBehaviour.coroutines.Add(Run()));
+    public Tweener SetEase(Ease ease)
+    {
+        this.ease = ease;
+        return this;
+    }
+
+    public Tweener OnComplete(Action action)
+    {
+        complete = action;
+        return this;
+    }
 
     public void Kill(bool complete)
     {
-        if (!done && (done = true) && complete)
+        if (!done && complete)
         {
             target.color.a = to;
             this.complete?.Invoke();
         }
+        done = true;
     }
 
-    IEnumerator Run()
+    internal IEnumerator Run()
     {
         while (!done && (time += Time.deltaTime) < delay)
             yield return null;
@@ -56,5 +63,10 @@ public class Tweener(Image target, float to, float duration)
 
 public static class DOTweenModuleUI
 {
-    public static Tweener DOFade(this Image target, float endValue, float duration) => new Tweener(target, endValue, duration).Start();
+    public static Tweener DOFade(this Image target, float endValue, float duration)
+    {
+        var tweener = new Tweener(target, endValue, duration);
+        MonoBehaviour.coroutines.Add(tweener.Run());
+        return tweener;
+    }
 }
