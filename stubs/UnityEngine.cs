@@ -83,7 +83,8 @@ public class AsyncOperation
         for (; !allowSceneActivation; progress = Math.Min(.9f, progress + Time.deltaTime))
             yield return null;
         isDone = true;
-        Debug.Log("Scene " + (SceneManagement.SceneManager.activeScene = scene) + " is active");
+        SceneManagement.SceneManager.activeScene = scene;
+        Debug.Log("Scene " + scene + " is active");
     }
 }
 
